@@ -1,0 +1,61 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Utility;
+
+namespace EzRGB
+{
+    /// <summary>
+    /// A small modeless window with the 256 colour bytes a page can hold, each drawn as
+    /// exTools.ConvertByteToColor shows it. A click posts message 0xF010 with the colour byte in
+    /// WParam to mainformHandler, which makes it the drawing colour.
+    /// </summary>
+    public class myColorSelector : Form
+    {
+        public IntPtr mainformHandler;
+
+        private const int _CellSize = 16;
+        private const int _CellsPerRow = 16;
+
+        public myColorSelector()
+        {
+            this.Text = "Color";
+            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.ShowInTaskbar = false;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.DoubleBuffered = true;
+            this.ClientSize = new Size(_CellSize * _CellsPerRow, _CellSize * (256 / _CellsPerRow));
+
+            // The place saved by FormMain_FormClosing.
+            EzRegistry myTempFile = new EzRegistry("Tons", "EzRGB");
+            myTempFile.Open("WorkTemp");
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = new Point(myTempFile.GetInt("CONFIG", "COLORBOXPOSX", 0), myTempFile.GetInt("CONFIG", "COLORBOXPOSY", 0));
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            for (int i = 0; i < 256; i++)
+            {
+                using (Brush b = new SolidBrush(exTools.ConvertByteToColor((byte)i)))
+                {
+                    e.Graphics.FillRectangle(b, (i % _CellsPerRow) * _CellSize, (i / _CellsPerRow) * _CellSize, _CellSize, _CellSize);
+                }
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            int col = e.X / _CellSize;
+            int row = e.Y / _CellSize;
+            if (col < 0 || col >= _CellsPerRow || row < 0 || row >= 256 / _CellsPerRow)
+            {
+                return;
+            }
+            FormMain.PostMessage(mainformHandler, 0xF010, row * _CellsPerRow + col, 0);
+        }
+    }
+}
