@@ -27,11 +27,13 @@ namespace EzRGB
             this.DoubleBuffered = true;
             this.ClientSize = new Size(_CellSize * _CellsPerRow, _CellSize * (256 / _CellsPerRow));
 
-            // The place saved by FormMain_FormClosing.
+            // The place saved by FormMain_FormClosing; the first time, the top right of the screen.
             EzRegistry myTempFile = new EzRegistry("Tons", "EzRGB");
             myTempFile.Open("WorkTemp");
             this.StartPosition = FormStartPosition.Manual;
-            this.Location = new Point(myTempFile.GetInt("CONFIG", "COLORBOXPOSX", 0), myTempFile.GetInt("CONFIG", "COLORBOXPOSY", 0));
+            this.Location = new Point(
+                myTempFile.GetInt("CONFIG", "COLORBOXPOSX", Screen.PrimaryScreen.WorkingArea.Right - this.Width),
+                myTempFile.GetInt("CONFIG", "COLORBOXPOSY", 0));
         }
 
         protected override void OnPaint(PaintEventArgs e)
