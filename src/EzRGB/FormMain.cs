@@ -500,7 +500,7 @@ namespace EzRGB
         /// <summary>
         /// Sends the current page as one block without waiting for a reply. Colour mode sends the
         /// page's byte array as returned. Monochrome packs it to one bit per dot using the page's
-        /// width and height, starting at the pixel data offset.
+        /// width and height.
         /// </summary>
         private void button_ImageSend_Click(object sender, EventArgs e)
         {
@@ -522,9 +522,8 @@ namespace EzRGB
             else
             {
                 BufferTmp = myPages[CurrentPageNo].GetByteArray(false);
-                // This is the same BMP header field as in CmdTransX: the pixel data offset stored
-                // at byte 10.
-                ImageDataOffset = (int)exTools.fGetValueFromBytes(BufferTmp, 10, 4);
+                // GetByteArray(false) is one byte a dot with no BMP header, so the dots start at 0.
+                ImageDataOffset = 0;
                 Buffer = exTools.ConvertByteToBit(BufferTmp, ImageDataOffset, myPages[CurrentPageNo].ResolutionInfo.Width, myPages[CurrentPageNo].ResolutionInfo.Height);
             }
             uart.SendBinary(Buffer, 0, Buffer.Length);

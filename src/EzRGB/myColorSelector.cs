@@ -34,6 +34,9 @@ namespace EzRGB
             this.Location = new Point(
                 myTempFile.GetInt("CONFIG", "COLORBOXPOSX", Screen.PrimaryScreen.WorkingArea.Right - this.Width),
                 myTempFile.GetInt("CONFIG", "COLORBOXPOSY", 0));
+            // Its finalizer would close its keys, and under Mono that closes FormMain's keys of the
+            // same names too, so they are left open.
+            GC.SuppressFinalize(myTempFile);
         }
 
         protected override void OnPaint(PaintEventArgs e)

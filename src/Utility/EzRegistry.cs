@@ -89,8 +89,8 @@ namespace Utility
 
         private bool SetKeyItem(string name, object data, RegistryKey myKey)
         {
-            // Value names are lower-cased when written, but ReadKeyItem does not lower-case them.
-            // Registry names are case-insensitive, so lookups still match.
+            // Value names are lower-cased when written and when read (ReadKeyItem), so lookups
+            // match where the registry compares names by case too, as Mono's does.
             name = name.ToLower();
             try
             {
@@ -111,6 +111,7 @@ namespace Utility
         private object ReadKeyItem(string name, object defV, RegistryKey myKey)
         {
             object value = null;
+            name = name.ToLower();
             try
             {
                 value = myKey.GetValue(name, defV);

@@ -159,12 +159,21 @@ namespace Utility
                 retVal = new byte[ResolutionInfo.Width * ResolutionInfo.Height];
             }
 
+            if (bSetIntoBMP && !bIsColorData)
+            {
+                // A 1-bit BMP holds one bit a dot, most significant bit first, a set bit for a lit
+                // dot; every width in the table fills whole 4-byte rows, so rows need no padding.
+                byte[] bits = ConvertByteToBit(GetByteArray(false), 0, ResolutionInfo.Width, ResolutionInfo.Height);
+                Array.Copy(bits, 0, retVal, startOffsetImgBits, bits.Length);
+                return retVal;
+            }
+
             for (m = 0; m < ResolutionInfo.Height; m++)
             {
                 for (n = 0; n < ResolutionInfo.Width; n++)
                 {
-                    // Pixels are written as width bytes per row, with no row padding and one byte
-                    // per pixel even in 1bpp files, so this layout only suits some widths.
+                    // Pixels are written as width bytes per row, one byte per pixel; in an 8-bit
+                    // BMP every width in the table fills whole 4-byte rows, so there is no padding.
                     offset = (m * ResolutionInfo.Width) + n;
                     if (bIsColorData)
                     {
@@ -232,9 +241,9 @@ namespace Utility
                         }
                         else
                         {
-                            // Monochrome input is inverted: a zero byte becomes 255 (drawn) and
-                            // anything else becomes 0.
-                            bool bdata = data[startOffsetImgBits + offset] == 0;
+                            // Monochrome BMP input is inverted: a zero byte becomes 255 (drawn)
+                            // and anything else becomes 0. Page bytes (GetByteArray(false)) are not.
+                            bool bdata = (data[startOffsetImgBits + offset] == 0) == bIsBmpData;
                             xSketchMaker[j, i] = (byte)(bdata ? 255 : 0);
                         }
                     }
