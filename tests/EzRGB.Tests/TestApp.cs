@@ -56,6 +56,7 @@ namespace EzRGB.Tests
 
             Form = new FormMain();
             Form.Show();
+            Form.Activate();
             Pump(200);
         }
 
@@ -124,14 +125,12 @@ namespace EzRGB.Tests
             return Sent();
         }
 
+        private static readonly MethodInfo RaiseIdle = typeof(Application).GetMethod("RaiseIdle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+
+        /// <summary>Handles the messages waiting, then raises Idle, as Application.Run does.</summary>
         public static void Pump(int ms)
         {
-            var sw = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            } while (sw.ElapsedMilliseconds < ms);
+            Wait(() => false, ms);
         }
 
         public static bool Wait(Func<bool> done, int ms)
@@ -140,7 +139,8 @@ namespace EzRGB.Tests
             while (!done() && sw.ElapsedMilliseconds < ms)
             {
                 Application.DoEvents();
-                Thread.Sleep(10);
+                RaiseIdle.Invoke(null, new object[] { EventArgs.Empty });
+                Thread.Sleep(5);
             }
             return done();
         }
