@@ -75,6 +75,11 @@ namespace EzRGB.Tests
             return (T)typeof(FormMain).GetField(field, Private).GetValue(Form);
         }
 
+        public void Set(string field, object value)
+        {
+            typeof(FormMain).GetField(field, Private).SetValue(Form, value);
+        }
+
         public object Call(string method, params object[] args)
         {
             return typeof(FormMain).GetMethod(method, Private).Invoke(Form, args);
