@@ -58,8 +58,8 @@ namespace EzRGB
             {
                 if (_embeddedControls[i].Control == control)
                 {
-                    this.Controls.Remove(control);
                     _embeddedControls.RemoveAt(i);
+                    this.Controls.Remove(control);
                     return;
                 }
             }
@@ -108,6 +108,35 @@ namespace EzRGB
         private void OnApplicationIdle(object sender, EventArgs e)
         {
             PlaceEmbeddedControls();
+        }
+
+        private bool _restoringOrder = false;
+
+        /// <summary>
+        /// Under Mono, a control brought to the front of the list's children is stacked under the
+        /// rows; put back in the order the controls were added in, it is stacked over them again.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (_restoringOrder)
+            {
+                return;
+            }
+            _restoringOrder = true;
+            for (int i = 0; i < _embeddedControls.Count; i++)
+            {
+                if (Controls.IndexOf(_embeddedControls[i].Control) != i)
+                {
+                    // Mono stacks a control right only when it is moved to the end.
+                    for (int j = i; j < _embeddedControls.Count; j++)
+                    {
+                        Controls.SetChildIndex(_embeddedControls[j].Control, Controls.Count - 1);
+                    }
+                    break;
+                }
+            }
+            _restoringOrder = false;
         }
 
         protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
