@@ -19,6 +19,7 @@ namespace EzRGB
         }
 
         private List<EmbeddedControl> _embeddedControls = new List<EmbeddedControl>();
+        private bool _restoringOrder = false;
 
         public void AddEmbeddedControl(Control control, int column, int row)
         {
@@ -109,8 +110,6 @@ namespace EzRGB
         {
             PlaceEmbeddedControls();
         }
-
-        private bool _restoringOrder = false;
 
         /// <summary>
         /// Under Mono, a control brought to the front of the list's children is stacked under the

@@ -54,13 +54,7 @@ namespace EzRGB
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            int col = e.X / _CellSize;
-            int row = e.Y / _CellSize;
-            if (col < 0 || col >= _CellsPerRow || row < 0 || row >= 256 / _CellsPerRow)
-            {
-                return;
-            }
-            FormMain.PostMessage(mainformHandler, 0xF010, row * _CellsPerRow + col, 0);
+            FormMain.PostMessage(mainformHandler, 0xF010, (e.Y / _CellSize) * _CellsPerRow + e.X / _CellSize, 0);
         }
     }
 }
