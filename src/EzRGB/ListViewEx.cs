@@ -67,7 +67,8 @@ namespace EzRGB
         }
 
         /// <summary>
-        /// Puts every control over its cell. A row scrolled out of sight hides its controls.
+        /// Puts every control over its cell. A row scrolled up out of sight hides its controls,
+        /// which would cover the column headers; below the list they are clipped by it.
         /// </summary>
         private void PlaceEmbeddedControls()
         {
@@ -85,7 +86,7 @@ namespace EzRGB
                 {
                     ec.Control.Bounds = r;
                 }
-                ec.Control.Visible = (ec.Row >= topRow) && (r.Top < ClientSize.Height);
+                ec.Control.Visible = (ec.Row >= topRow);
             }
         }
 
