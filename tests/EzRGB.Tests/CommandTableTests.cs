@@ -103,7 +103,7 @@ namespace EzRGB.Tests
                 Assert.Contains("[Config]\r\nDelay=20\r\nLoop=Y\r\n", text);
 
                 app.Click("button9");
-                Assert.Equal(0, list.Items.Count);
+                Assert.Empty(list.Items);
                 Assert.Null(list.GetEmbeddedControl(1, 0));
                 app.Get<NumericUpDown>("numericUpDown_BatchSendDelay").Value = 1;
                 app.Get<CheckBox>("checkBox_LoopSend").Checked = false;
@@ -129,7 +129,7 @@ namespace EzRGB.Tests
 
                 app.Call("loadRecord", file);
                 var list = app.Get<ListViewEx>("listView_TextCommandList");
-                Assert.Equal(1, list.Items.Count);
+                Assert.Single(list.Items);
                 Assert.Equal("ATfd=(2)", list.Items[0].SubItems[1].Text);
                 Assert.False(list.Items[0].Checked);
                 Assert.Equal(5, app.Get<NumericUpDown>("numericUpDown_BatchSendDelay").Value);

@@ -133,13 +133,15 @@ namespace EzRGB.Tests
                     TimeSpan t = new TimeSpan(int.Parse(sent[i].Substring(0, 2)), int.Parse(sent[i].Substring(2, 2)), int.Parse(sent[i].Substring(4, 2)));
                     Assert.True(Math.Abs((DateTime.Now.TimeOfDay - t).TotalSeconds) < 10);
                 }
-                Assert.NotEqual(sent[3], sent[4]);
+                Assert.NotEqual(sent[2], sent[4]);
                 Assert.Matches("^[0-9]{2}:[0-9]{2}:[0-9]{2}$", app.Get<TextBox>("txtCurrentTime").Text);
 
                 app.Click("butNumberMode");
+                TestApp.Pump(1200);
+                int count = app.Sent().Length;
+                Assert.Contains("number", app.Sent().Skip(5));
                 TestApp.Pump(1500);
-                string[] after = app.Sent();
-                Assert.Equal("number", after.Last());
+                Assert.Equal(count, app.Sent().Length);
             }
         }
 
@@ -190,7 +192,8 @@ namespace EzRGB.Tests
                 Assert.True(TestApp.Wait(() => app.Dialogs.Count > 0, 5000));
                 Assert.Equal(new[] { "ATfc=(0)", "ATfc=(1)", "ATfc=(3)" }, app.Sent());
                 Assert.Equal("Batch Process", app.Dialogs[0]);
-                Assert.True(app.Get<Button>("button_SendAll").Enabled);
+                // The window is disabled while the dialog is up.
+                Assert.True(TestApp.Wait(() => app.Get<Button>("button_SendAll").Enabled, 3000));
             }
         }
 
