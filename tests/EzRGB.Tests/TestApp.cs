@@ -153,7 +153,7 @@ namespace EzRGB.Tests
         /// <summary>Answers each dialog, on the thread that shows it, with the button named Answer.</summary>
         private void AnswerDialogs(object sender, EventArgs e)
         {
-            foreach (Form f in new List<Form>(ApplicationForms()))
+            foreach (Form f in ApplicationForms())
             {
                 if (f is FormMain || f is myColorSelector || !f.Visible || f.Tag as string == "answered")
                 {
@@ -172,7 +172,7 @@ namespace EzRGB.Tests
             }
         }
 
-        private static IEnumerable<Form> ApplicationForms()
+        private static List<Form> ApplicationForms()
         {
             var list = new List<Form>();
             foreach (Form f in Application.OpenForms)
