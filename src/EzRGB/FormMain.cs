@@ -1820,7 +1820,7 @@ namespace EzRGB
                 myPages[CurrentPageNo].ResolutionInfo.Height * myPages[CurrentPageNo].ResolutionInfo.GridSize);
 
             UpdateAllPageButtons();
-            this.Refresh();
+            MatrixTab.Invalidate();
         }
 
         /// <summary>

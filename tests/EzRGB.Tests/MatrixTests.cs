@@ -111,8 +111,11 @@ namespace EzRGB.Tests
         {
             using (var app = new TestApp())
             {
+                int paints = 0;
+                app.Get<myPageClass>("MatrixTab").xc_CallByOnPaint += e => paints++;
                 app.Click("btPageSet_3");
                 Assert.Equal(2, app.Get<byte>("CurrentPageNo"));
+                Assert.True(paints > 0, "the grid was not repainted for the new page");
                 app.Mouse("OnMouseDown", MouseButtons.Left, 1, 1);
                 Assert.NotEqual(0, app.Dots(2)[1, 1]);
                 Assert.Equal(0, app.Dots(0)[1, 1]);
