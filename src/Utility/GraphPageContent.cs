@@ -132,21 +132,20 @@ namespace Utility
             Byte chipval;
             Byte[] retVal;
 
-            Bitmap xL = null;
             Bitmap xConvert = null;
             int startOffsetImgBits = 0;
 
             if (bSetIntoBMP == true)
             {
-                xL = new Bitmap(ResolutionInfo.Width, ResolutionInfo.Height);
+                // An empty indexed bitmap of the page's size gives the BMP header and pixel area.
                 if (bIsColorData)
                 {
-                    xConvert = ConvertBitmapFormat(xL, PixelFormat.Format8bppIndexed);
+                    xConvert = new Bitmap(ResolutionInfo.Width, ResolutionInfo.Height, PixelFormat.Format8bppIndexed);
                     xConvert.Palette = CreatePalette();
                 }
                 else
                 {
-                    xConvert = ConvertBitmapFormat(xL, PixelFormat.Format1bppIndexed);
+                    xConvert = new Bitmap(ResolutionInfo.Width, ResolutionInfo.Height, PixelFormat.Format1bppIndexed);
                 }
                 retVal = GetByteArrayFromImage(xConvert, ImageFormat.Bmp);
                 // A BMP header stores the offset of the pixel data at byte 10 as a 4-byte

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Utility;
 using Xunit;
@@ -103,6 +104,39 @@ namespace EzRGB.Tests
                 app.Click("button_Clear");
                 Assert.Equal(0, app.Dots(0)[1, 1]);
                 Assert.Equal(new[] { "Clear the graphic", "Clear the graphic" }, app.Dialogs);
+            }
+        }
+
+        [Fact]
+        public void SaveAsFileAndLoadImageBringBackTheDots()
+        {
+            using (var app = new TestApp())
+            {
+                foreach (bool colour in new[] { true, false })
+                {
+                    app.Get<CheckBox>("cb_ColorSet").Checked = colour;
+                    app.Set("iUsedColor", colour ? (byte)0x33 : (byte)255);
+                    app.Mouse("OnMouseDown", MouseButtons.Left, 0, 0);
+                    app.Mouse("OnMouseDown", MouseButtons.Left, 5, 3);
+                    app.Mouse("OnMouseDown", MouseButtons.Left, 63, 31);
+                    byte[,] drawn = (byte[,])app.Dots(0).Clone();
+                    Assert.Equal(colour ? 0x33 : 255, drawn[5, 3]);
+                    // Not named .bmp: Mono's file dialog makes thumbnails of pictures on a thread
+                    // that closing it at once waits for, while that thread waits for the dialog.
+                    string file = Path.Combine(app.RunDir, colour ? "colour.dat" : "mono.dat");
+
+                    app.FileName = file;
+                    app.Answer = "Save";
+                    app.Click("button_TxtImageSave");
+                    // 8-bit: 54 header bytes, 256 palette entries, 64 * 32 bytes; 1-bit: 2 entries, 64 * 32 bits.
+                    Assert.Equal(colour ? 3126 : 318, new FileInfo(file).Length);
+
+                    app.Answer = "Yes";
+                    app.Click("button_Clear");
+                    app.Answer = "Open";
+                    app.Click("button_TxtImageLoad");
+                    Assert.Equal(drawn, app.Dots(0));
+                }
             }
         }
 

@@ -12,7 +12,8 @@ namespace EzRGB.Tests
     /// <summary>
     /// Starts FormMain as Program does, in a run folder of its own with fresh settings, and with
     /// the panel's controller stand-in when asked. Dialogs that the program opens are answered
-    /// with Answer, and their captions kept in Dialogs.
+    /// with Answer, after FileName is typed into a file dialog's name box, and their captions
+    /// kept in Dialogs.
     /// </summary>
     sealed class TestApp : IDisposable
     {
@@ -20,6 +21,7 @@ namespace EzRGB.Tests
         public readonly string RunDir;
         public readonly FormMain Form;
         public string Answer = "OK";
+        public string FileName;
         public readonly List<string> Dialogs = new List<string>();
 
         private Process _device;
@@ -158,6 +160,14 @@ namespace EzRGB.Tests
                 if (f is FormMain || f is myColorSelector || !f.Visible || f.Tag as string == "answered")
                 {
                     continue;
+                }
+                foreach (Control c in f.Controls)
+                {
+                    // Mono's file dialog: the name box is its one editable combo box.
+                    if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                    {
+                        c.Text = FileName;
+                    }
                 }
                 foreach (Control c in f.Controls)
                 {
