@@ -552,17 +552,6 @@ namespace Utility
                     buf[offset + loops] = unchecked((byte)b);
                     loops++;
 
-                    // This compares loops to buf.Length without counting the offset. Filling the
-                    // buffer returns -2 even when the last byte was the end code. With offset > 0,
-                    // an index past the end throws, and the catch then returns the bytes read so
-                    // far.
-                    if (loops >= buf.Length)
-                    {
-                        r = -2;
-                        stop = true;
-                        break;
-                    }
-
                     if (count > 0)
                         if (count == loops)
                         {
@@ -578,6 +567,14 @@ namespace Utility
                             stop = true;
                             break;
                         }
+
+                    // The buffer is full from offset on, and the reply has not ended.
+                    if (offset + loops >= buf.Length)
+                    {
+                        r = -2;
+                        stop = true;
+                        break;
+                    }
                 }
                 catch (TimeoutException ex)
                 {
@@ -674,14 +671,17 @@ namespace Utility
                 // The WMI query finds Plug and Play entities whose Name has "COM" anywhere. The
                 // "(COM" check below then keeps captions like "USB Serial Device (COM3)".
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%COM%'");
+                ManagementObjectCollection found = searcher.Get();
 
-                foreach (ManagementObject queryObject in searcher.Get())
+                foreach (ManagementObject queryObject in found)
                 {
                     name = queryObject["Caption"];
                     if (name != null)
                         if (name.ToString().Contains("(COM"))
                             tmpList.Add(queryObject["Caption"].ToString());
                 }
+                found.Dispose();
+                searcher.Dispose();
             }
             catch (Exception ex)
             {
@@ -718,8 +718,9 @@ namespace Utility
 
             public void Dispose()
             {
-                // Stop ends the event feed but does not dispose the watcher.
+                _deviceWatcher.EventArrived -= _deviceWatcher_EventArrived;
                 _deviceWatcher.Stop();
+                _deviceWatcher.Dispose();
             }
 
             void _deviceWatcher_EventArrived(object sender, EventArrivedEventArgs e)
@@ -734,9 +735,8 @@ namespace Utility
             /// </summary>
             private void CheckPorts()
             {
-                // The list is replaced, never edited in place. Readers keep the old list until
-                // they read the field again, and see null while a query runs or after it fails.
-                UpdatedPortsList = null;
+                // The list is replaced, never edited in place. Readers keep the old list while a
+                // query runs, and see null after it fails.
                 UpdatedPortsList = GetActivePortsFullName();
             }
         }//class UartDeviceAutoHandler end

@@ -53,6 +53,7 @@ namespace Utility
                     {
                         StreamReader text = new StreamReader(filepath);
                         _CodeString = text.ReadToEnd();
+                        text.Dispose();
                         flag = true;
                     }
                     catch (Exception)
@@ -70,6 +71,7 @@ namespace Utility
                     {
                         StreamReader text2 = new StreamReader(filepath);
                         _HexString = text2.ReadToEnd();
+                        text2.Dispose();
                         flag = true;
                         // Hex text needs two characters per byte, so an odd length fails the load;
                         // a trailing newline counts toward the length.

@@ -71,6 +71,7 @@ namespace Utility
         {
             Bitmap bmp = new Bitmap(64, 64, PixelFormat.Format8bppIndexed);
             ColorPalette tempPalette = bmp.Palette;
+            bmp.Dispose();
             {
                 for (int i = 0; i < 256; i++)
                 {
@@ -148,6 +149,7 @@ namespace Utility
                     xConvert = new Bitmap(ResolutionInfo.Width, ResolutionInfo.Height, PixelFormat.Format1bppIndexed);
                 }
                 retVal = GetByteArrayFromImage(xConvert, ImageFormat.Bmp);
+                xConvert.Dispose();
                 // A BMP header stores the offset of the pixel data at byte 10 as a 4-byte
                 // little-endian value.
                 startOffsetImgBits = (int)fGetValueFromBytes(retVal, 10, 4);
@@ -201,7 +203,8 @@ namespace Utility
             }
             catch (Exception)
             {
-                // On failure the image is not disposed and Modified stays set.
+                // On failure Modified stays set.
+                img.Dispose();
                 return false;
             }
 
@@ -325,6 +328,12 @@ namespace Utility
                 ExpandBit2Byte(ref pData, iMemoryDataOffset, ref pConvertData, iBmpOffset, (ResolutionInfo.Width * ResolutionInfo.Height), 0xFF, 0x00);
                 SetDataToMatrix(pConvertData);
             }
+            // The converted bitmap uses the locked memory of xBmpR (which is xBmp), so it goes
+            // first; xBmp may be img itself.
+            xBmpConvert.Dispose();
+            xBmp.Dispose();
+            img.Dispose();
+            xBmpy.Dispose();
             xBmp = null;
             return true;
         }
@@ -337,6 +346,7 @@ namespace Utility
             bmp = new Bitmap(ResolutionInfo.Width, ResolutionInfo.Height);
             Graphics graphic = Graphics.FromImage(bmp);
             graphic.Clear(Color.Black);
+            graphic.Dispose();
             int width = ResolutionInfo.Width;
             int height = ResolutionInfo.Height;
             for (int i = 0; i < height; i++)

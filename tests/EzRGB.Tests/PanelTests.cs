@@ -64,6 +64,34 @@ namespace EzRGB.Tests
         }
 
         [Fact]
+        public void GetByteStopsAtTheEndCodeOrWhenTheBufferIsFull()
+        {
+            using (var app = Connected())
+            {
+                object uart = app.Get<object>("uart");
+                Func<byte[], int, int, int> getByte = (buf, offset, endCode) =>
+                    (int)uart.GetType().GetMethod("GetByte").Invoke(uart, new object[] { buf, offset, endCode, 0 });
+                Action<string> send = cmd =>
+                {
+                    int count = app.Sent().Length;
+                    uart.GetType().GetMethod("SendText").Invoke(uart, new object[] { cmd, -1 });
+                    app.WaitSent(count + 1);
+                };
+
+                // The reply 'E' fills a one-byte buffer and ends the read.
+                send("ATfd=(1)");
+                byte[] one = new byte[1];
+                Assert.Equal(1, getByte(one, 0, 'E'));
+                Assert.Equal((byte)'E', one[0]);
+
+                // From offset 1, a two-byte buffer holds one byte: two replies overflow it.
+                send("ATfd=(2)");
+                send("ATfd=(3)");
+                Assert.Equal(-2, getByte(new byte[2], 1, -1));
+            }
+        }
+
+        [Fact]
         public void PageButtonsSelectThePageOnThePanel()
         {
             using (var app = Connected())
