@@ -36,6 +36,7 @@ namespace Utility
             _Root_RegistryKey = rk_TMP.CreateSubKey(AppName);
             // Flush is called so the new company and app keys are committed right after creation.
             rk_TMP.Flush();
+            rk_TMP.Close();
         }
 
         /// <summary>
@@ -95,8 +96,8 @@ namespace Utility
             try
             {
                 // The registry kind follows the runtime type. int and bool become strings or
-                // DWORDs as SetValue decides, uint and double become strings, so the typed
-                // getters' casts can fail on read-back.
+                // DWORDs as SetValue decides, uint and double become strings, which GetDWORD and
+                // GetDouble convert back.
                 myKey.SetValue(name, data);
             }
             catch (Exception ex)
@@ -119,9 +120,8 @@ namespace Utility
             catch (Exception ex)
             {
                 lastException = ex;
-                // On failure this returns null, not the default, and the casting getters then
-                // throw or yield null.
-                return null;
+                // On failure the default is returned, as for a missing value.
+                return defV;
             }
             return value;
         }
@@ -184,19 +184,20 @@ namespace Utility
 
         public int GetInt(String secName, String keyName, int defV = 0)
         {
-            // This unboxing cast needs a boxed int. A REG_SZ value or a null from a failed read
-            // throws.
+            // This unboxing cast needs a boxed int. A REG_SZ value throws.
             return (int)(ReadKeyItem(keyName, defV, GetSubRegKey(secName)));
         }
 
         public UInt32 GetDWORD(String secName, String keyName, uint defV = 0)
         {
-            return (UInt32)ReadKeyItem(keyName, defV, GetSubRegKey(secName));
+            // WriteDWORD's uint is stored as a string, so it is converted back, not unboxed.
+            return Convert.ToUInt32(ReadKeyItem(keyName, defV, GetSubRegKey(secName)));
         }
 
         public double GetDouble(String secName, String keyName, double defV = 0)
         {
-            return (double)ReadKeyItem(keyName, defV, GetSubRegKey(secName));
+            // WriteDouble's double is stored as a string, so it is converted back, not unboxed.
+            return Convert.ToDouble(ReadKeyItem(keyName, defV, GetSubRegKey(secName)));
         }
 
         public byte[] GetHex(String secName, String keyName, string defV = "0000")
@@ -207,9 +208,8 @@ namespace Utility
 
         public string[] GetAllKeyNames(String secName)
         {
-            // This returns subkey names, not value names, so the keys written by the Write methods
-            // are not listed.
-            return GetSubRegKey(secName).GetSubKeyNames();
+            // The keys written by the Write methods are the section's value names.
+            return GetSubRegKey(secName).GetValueNames();
         }
 
         public string[] GetAllSectionNames()

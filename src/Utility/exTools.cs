@@ -90,13 +90,13 @@ namespace Utility
             return Color.FromArgb(r, g, b);
         }
         /// <summary>
-        /// Unpacks a 3-3-2 byte, but each field goes through Bit2ToByte, which reads only its two
-        /// low bits, so the top bit of red and green is dropped.
+        /// Unpacks a 3-3-2 byte: the 3-bit red and green fields are scaled from 0-7 to 0-255, and
+        /// the 2-bit blue field goes through Bit2ToByte.
         /// </summary>
         public static Color ConvertByteToColor(byte v)
         {
-            byte r = Bit2ToByte((byte)((v & 0xe0) >> 5));
-            int g = Bit2ToByte((byte)((v & 0x1c) >> 2));
+            byte r = (byte)(((v & 0xe0) >> 5) * 255 / 7);
+            int g = ((v & 0x1c) >> 2) * 255 / 7;
             int b = Bit2ToByte((byte)(v & 0x03));
             return Color.FromArgb(r, g, b);
         }
@@ -262,6 +262,9 @@ namespace Utility
             // the returned size.
             s.Width = (int)graphics.MeasureString(sImageText, font).Width;
             s.Height = (int)graphics.MeasureString(sImageText, font).Height;
+            graphics.Dispose();
+            font.Dispose();
+            bmp.Dispose();
 
             return s;
         }
@@ -275,6 +278,7 @@ namespace Utility
             // 32bppRgb leaves alpha unused, so the cleared background is opaque.
             Bitmap bmp = new Bitmap(bmpSize.Width, bmpSize.Height, PixelFormat.Format32bppRgb);
             Graphics graphics = Graphics.FromImage(bmp);
+            Brush brush = new SolidBrush(forecolor);
 
             graphics.Clear(backcolor);
             graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -283,13 +287,16 @@ namespace Utility
             // origin and clipped.
             if (bMultiline)
             {
-                graphics.DrawString(sImageText, font, new SolidBrush(forecolor), new Rectangle(0, 0, bmpSize.Width, bmpSize.Height));
+                graphics.DrawString(sImageText, font, brush, new Rectangle(0, 0, bmpSize.Width, bmpSize.Height));
             }
             else
             {
-                graphics.DrawString(sImageText, font, new SolidBrush(forecolor), 0, 0);
+                graphics.DrawString(sImageText, font, brush, 0, 0);
             }
             graphics.Flush();
+            brush.Dispose();
+            graphics.Dispose();
+            font.Dispose();
             return bmp;
         }
         //在一個Bmp上面畫文字
@@ -304,8 +311,12 @@ namespace Utility
             // Single-bit rendering keeps glyph edges free of blended colours, which suits one-bit
             // pages.
             graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-            graphics.DrawString(sImageText, font, new SolidBrush(forecolor), x, y);
+            Brush brush = new SolidBrush(forecolor);
+            graphics.DrawString(sImageText, font, brush, x, y);
             graphics.Flush();
+            brush.Dispose();
+            graphics.Dispose();
+            font.Dispose();
         }
 
         public static void CountDown(int iMin, int iSec)
@@ -324,8 +335,8 @@ namespace Utility
 
         public static uint fGetCRC32(ref byte[] buf, int posStart, int len)
         {
-            // Builds the lookup table on first use; two threads arriving together can both build
-            // it.
+            // Builds the lookup table on first use, under a lock so that no thread reads it half
+            // built.
             InitCRC32();
             uint CRC32 = uint.MaxValue;
             for (int i = 0; i < len; i++)
@@ -359,10 +370,13 @@ namespace Utility
         #endregion
         private static void InitCRC32()
         {
-            if (crc32_Table == null)
+            lock (typeof(exTools))
             {
-                crc32_Table = new uint[256];
-                _fGenerateCRC32Table();
+                if (crc32_Table == null)
+                {
+                    crc32_Table = new uint[256];
+                    _fGenerateCRC32Table();
+                }
             }
         }
         #region "CRC16"
@@ -590,7 +604,8 @@ namespace Utility
         public static string fBinToUnicodeString(byte[] bc)
         {
             int idx;
-            byte[] strb = new byte[bc.Length * 2];
+            // An empty input still needs room for the closing null pair.
+            byte[] strb = new byte[Math.Max(bc.Length, 1) * 2];
             idx = 0;
             // Reads single-byte ASCII or two-byte pairs into big-endian UTF-16 and stops at CR LF.
             // The final byte is never looked at, because the loop stops one short.
@@ -635,8 +650,8 @@ namespace Utility
             do
             {
                 // Searching from bPos+1 keeps each '\r' at the start of the next line, and a '\r'
-                // at index 0 is never found as a break.
-                nPos = content.IndexOf('\r', bPos + 1);
+                // at index 0 is never found as a break. An empty content is searched from 0.
+                nPos = content.IndexOf('\r', Math.Min(bPos + 1, content.Length));
 
                 if (nPos > 0)
                 {
@@ -764,7 +779,8 @@ namespace Utility
             }
             else
             {
-                return refTime.Subtract(val);
+                // val is already negative here, so its length is what goes back.
+                return refTime.Subtract(val.Duration());
             }
         }
         // ' <summary>

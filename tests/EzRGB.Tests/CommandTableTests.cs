@@ -151,6 +151,13 @@ namespace EzRGB.Tests
 
                 app.Mouse("OnMouseDown", MouseButtons.Left, 6, 6);
                 Assert.Equal(51, app.Dots(0)[6, 6]);
+
+                // Byte 0x80 (row 8, column 0) is red 4 of 7, green 0, blue 0: its colour keeps the
+                // byte's red field in its top three bits.
+                TestApp.Raise(selector, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 8, 8 * 16 + 8, 0));
+                Assert.True(TestApp.Wait(() => app.Get<byte>("iUsedColor") == 0x80, 3000));
+                Color red = app.Get<PictureBox>("pb_Color").BackColor;
+                Assert.Equal(new[] { 0x80, 0, 0 }, new[] { red.R & 0xE0, red.G, red.B });
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Utility;
 using Xunit;
 
@@ -8,6 +9,32 @@ namespace EzRGB.Tests
     /// <summary>The helpers in src/Utility that no window reaches: settings, dates, text and files.</summary>
     public class UtilityTests
     {
+        [Fact]
+        public void RegistryValuesAreReadBackAsWrittenAndListed()
+        {
+            var settings = new EzRegistry("Tons", "EzRGBTests");
+            settings.Open("Values");
+            settings.WriteDouble("Numbers", "Ratio", 1.5);
+            settings.WriteDWORD("Numbers", "Big", 4000000000);
+            Assert.Equal(1.5, settings.GetDouble("Numbers", "Ratio"));
+            Assert.Equal(4000000000u, settings.GetDWORD("Numbers", "Big"));
+            Assert.Equal(new[] { "big", "ratio" }, settings.GetAllKeyNames("Numbers").OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ANegativeDayCountGoesBack()
+        {
+            var noon = new DateTime(2026, 12, 14, 12, 0, 0);
+            Assert.Equal(new DateTime(2026, 12, 13, 12, 0, 0), exTools.fGetTimeOffset(noon, -1, 0));
+            Assert.Equal(new DateTime(2026, 12, 13, 10, 0, 0), exTools.fGetTimeOffset(noon, -1, -2));
+        }
+
+        [Fact]
+        public void SplittingEmptyContentGivesNoLines()
+        {
+            Assert.Empty(exTools.fSplitContentToStrings(""));
+        }
+
         [Fact]
         public void LoadingTextFormatsLeavesTheFileFree()
         {
