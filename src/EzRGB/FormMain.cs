@@ -237,7 +237,7 @@ namespace EzRGB
                 appConfig = appConfig.OpenSubKey("urOLED", RegistryKeyPermissionCheck.ReadWriteSubTree);
                 if (appConfig == null)
                 {
-                    appConfig = sysConfig.CreateSubKey("urOLED", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                    appConfig = sysConfig.CreateSubKey("Tons\\urOLED", RegistryKeyPermissionCheck.ReadWriteSubTree);
                 }
             }
 
@@ -422,6 +422,10 @@ namespace EzRGB
                                     CheckForResponse();
                                 }
                                 myBuf = null;
+                                // The converted image uses the locked memory of the loaded one, so
+                                // it goes first; the two may be the same image.
+                                tryPicture2.Dispose();
+                                myPicture.Dispose();
                             }
                         }
                         else
@@ -636,6 +640,8 @@ namespace EzRGB
             }
             if (bReadyToGo == false)
             {
+                // Without an open port the actions ask for one, as before Connect.
+                uart = null;
                 MessageBox.Show("Unable to open UART", "Error", MessageBoxButtons.OK);
             }
 
@@ -845,6 +851,8 @@ namespace EzRGB
             Pen MyPen = new Pen(Color.BlueViolet, 10.0f);
             Graphics MyGraphics = Graphics.FromHwnd(tBtn.Handle);
             MyGraphics.DrawArc(MyPen, 3, 3, tBtn.Width - 7, tBtn.Height - 7, 0, 360);
+            MyGraphics.Dispose();
+            MyPen.Dispose();
         }
         private void CircleButton_MouseLeave(object sender, EventArgs e)
         {
@@ -853,6 +861,8 @@ namespace EzRGB
             Pen MyPen = new Pen(tBtn.BackColor, 10.0f);
             Graphics MyGraphics = Graphics.FromHwnd(tBtn.Handle);
             MyGraphics.DrawArc(MyPen, 3, 3, tBtn.Width - 7, tBtn.Height - 7, 0, 360);
+            MyGraphics.Dispose();
+            MyPen.Dispose();
         }
         /// <summary>
         /// Switches the seven-segment mode. Clicking the mode that is already active does nothing.
@@ -1132,6 +1142,7 @@ namespace EzRGB
                 {
                     Brush ColoredBrush = new SolidBrush(Utility.exTools.ConvertByteToColor(color));
                     MyGraphics.FillRectangle(ColoredBrush, R);
+                    ColoredBrush.Dispose();
                 }
                 else
                 {
@@ -1154,12 +1165,14 @@ namespace EzRGB
                 {
                     Brush ColoredBrush = new SolidBrush(Utility.exTools.ConvertByteToColor(color));
                     MyGraphics.FillRectangle(ColoredBrush, R);
+                    ColoredBrush.Dispose();
                 }
                 else
                 {
                     MyGraphics.FillRectangle(wbru, R);
                 }
             }
+            MyGraphics.Dispose();
         }
 
         /// <summary>
@@ -1584,6 +1597,7 @@ namespace EzRGB
         private void MatrixTab_MouseUp(object sender, MouseEventArgs e)
         {
             _bStartDrawDot = false;
+            pictureBox_PageA.Image.Dispose();
             pictureBox_PageA.Image = myPages[CurrentPageNo].GetBitmap();
             pictureBox_PageA.Update();
         }
@@ -1597,7 +1611,7 @@ namespace EzRGB
         {
             // Calculate the position first, if this is not in the grid area, no further action will be.
             clsGridPosCR tCR;
-            tCR = CalculatePosition(e.X, e.Y, false);
+            tCR = CalculatePosition(e.X, e.Y, true);
             if (tCR == null) return;
 
             // Record matrix modified event
@@ -1616,6 +1630,7 @@ namespace EzRGB
                 tCR.Row = tCR.Row - 10;
                 myPages[CurrentPageNo].SetBmpToMatrix(BmpCursor, iUsedColor, tCR.Col, tCR.Row);
                 textBox_Text2Image.Text = string.Empty;
+                pictureBox_PageA.Image.Dispose();
                 pictureBox_PageA.Image = myPages[CurrentPageNo].GetBitmap();
                 pictureBox_PageA.Update();
                 return;
@@ -1724,6 +1739,9 @@ namespace EzRGB
             {
                 _DoReDrawGridDots = true;
                 CurrentPageNo = 0;
+                // Page 0's button becomes the current one, so the other page buttons switch again.
+                btCurrentPage = btPagePtr[0];
+                UpdateAllPageButtons();
                 MatrixTab.Invalidate();
                 BuildNewPictureBox();
                 if (colorbox.IsDisposed)

@@ -159,6 +159,15 @@ namespace EzRGB.Tests
                 Assert.Equal(0, app.Get<byte>("CurrentPageNo"));
                 Assert.Equal(Color.Cyan, app.Get<Button>("btPageSet_3").BackColor);
                 Assert.Equal(Color.Yellow, app.Get<Button>("btPageSet_1").BackColor);
+
+                // Coming back to the matrix tab shows page 0, and page 3's button still switches.
+                app.Click("btPageSet_3");
+                app.Get<TabControl>("mainTabs").SelectedIndex = 1;
+                app.Get<TabControl>("mainTabs").SelectedIndex = 0;
+                Assert.Equal(0, app.Get<byte>("CurrentPageNo"));
+                Assert.Equal(Color.Cyan, app.Get<Button>("btPageSet_3").BackColor);
+                app.Click("btPageSet_3");
+                Assert.Equal(2, app.Get<byte>("CurrentPageNo"));
             }
         }
 
