@@ -1597,8 +1597,7 @@ namespace EzRGB
         private void MatrixTab_MouseUp(object sender, MouseEventArgs e)
         {
             _bStartDrawDot = false;
-            pictureBox_PageA.Image.Dispose();
-            pictureBox_PageA.Image = myPages[CurrentPageNo].GetBitmap();
+            BuildNewPictureBox();
             pictureBox_PageA.Update();
         }
 
@@ -1630,8 +1629,7 @@ namespace EzRGB
                 tCR.Row = tCR.Row - 10;
                 myPages[CurrentPageNo].SetBmpToMatrix(BmpCursor, iUsedColor, tCR.Col, tCR.Row);
                 textBox_Text2Image.Text = string.Empty;
-                pictureBox_PageA.Image.Dispose();
-                pictureBox_PageA.Image = myPages[CurrentPageNo].GetBitmap();
+                BuildNewPictureBox();
                 pictureBox_PageA.Update();
                 return;
             }
