@@ -309,7 +309,7 @@ namespace Utility
         /// </returns>
         public bool SendText( string text, int endCode = -1)
         {
-            bool stop;
+            bool sent;
             char[] tempStr;
             byte[] buf = new byte[2];
 
@@ -338,19 +338,19 @@ namespace Utility
                 if (endCode >= 0)
                     uartDevice.Write(buf, 0, 1);
 
-                stop = true;
+                sent = true;
             }
             catch (Exception ex)
             {
                 lastException = ex;
-                stop = false;
+                sent = false;
             }
-            return stop;
+            return sent;
         }
 
         public bool SendString(string text)
         {
-            bool tmp;
+            bool sent;
 
             this.lastException = null;
             if (this.uartDevice == null)
@@ -363,15 +363,15 @@ namespace Utility
             try
             {
                 uartDevice.Write(text);
-                tmp = true;
+                sent = true;
             }
             catch (Exception ex)
             {
                 lastException = ex;
-                tmp = false;
+                sent = false;
             }
 
-            return tmp;
+            return sent;
         }
 
         public bool SendBinary(byte[] data, int offset, int len)
@@ -651,7 +651,7 @@ namespace Utility
                     ports.Add(portName); 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // On failure this returns null, not an empty list, and callers must tell the two
                 // apart.
@@ -683,7 +683,7 @@ namespace Utility
                 found.Dispose();
                 searcher.Dispose();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 tmpList.Clear();
                 tmpList = null;

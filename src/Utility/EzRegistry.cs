@@ -12,12 +12,12 @@ namespace Utility
     {
         public Exception lastException;
 
-        public static RegistryKey RegitryCurrentUser = Registry.CurrentUser;
+        public static RegistryKey RegistryCurrentUser = Registry.CurrentUser;
         /// <summary>
         /// Opened writable once per process and shared by every instance, so CreateSubKey can add
         /// the company key beneath it.
         /// </summary>
-        public static RegistryKey RegitrySoftware = RegitryCurrentUser.OpenSubKey("Software", true);
+        public static RegistryKey RegistrySoftware = RegistryCurrentUser.OpenSubKey("Software", true);
 
         private RegistryKey _Root_RegistryKey = null;
         private RegistryKey _Base_RegistryKey = null;
@@ -29,14 +29,14 @@ namespace Utility
 
         public EzRegistry(string CompName, string AppName)
         {
-            RegistryKey rk_TMP = null;
+            RegistryKey companyKey = null;
             CompName = CompName.ToLower();
             AppName = AppName.ToLower();
-            rk_TMP = RegitrySoftware.CreateSubKey(CompName);
-            _Root_RegistryKey = rk_TMP.CreateSubKey(AppName);
+            companyKey = RegistrySoftware.CreateSubKey(CompName);
+            _Root_RegistryKey = companyKey.CreateSubKey(AppName);
             // Flush is called so the new company and app keys are committed right after creation.
-            rk_TMP.Flush();
-            rk_TMP.Close();
+            companyKey.Flush();
+            companyKey.Close();
         }
 
         /// <summary>

@@ -25,10 +25,10 @@ namespace Utility
 
         public bool Load(string filepath, enumGraphFileFormat fmt)
         {
-            bool flag = false;
+            bool loaded = false;
             if (!File.Exists(filepath))
             {
-                return flag;
+                return loaded;
             }
 
             _format = fmt;
@@ -40,61 +40,61 @@ namespace Utility
                     try
                     {
                         _bmp = new Bitmap(filepath, true);
-                        flag = true;
+                        loaded = true;
                     }
                     catch (Exception)
                     {
                         _format = enumGraphFileFormat.None;
-                        flag = false;
+                        loaded = false;
                     }
-                    return flag;
+                    return loaded;
                 case enumGraphFileFormat.Format_C:
                     try
                     {
-                        StreamReader text = new StreamReader(filepath);
-                        _CodeString = text.ReadToEnd();
-                        text.Dispose();
-                        flag = true;
+                        StreamReader codeReader = new StreamReader(filepath);
+                        _CodeString = codeReader.ReadToEnd();
+                        codeReader.Dispose();
+                        loaded = true;
                     }
                     catch (Exception)
                     {
-                        flag = false;
+                        loaded = false;
                     }
-                    if (!flag)
+                    if (!loaded)
                     {
                         _CodeString = string.Empty;
                         _format = enumGraphFileFormat.None;
                     }
-                    return flag;
+                    return loaded;
                 case enumGraphFileFormat.Format_Hex:
                     try
                     {
-                        StreamReader text2 = new StreamReader(filepath);
-                        _HexString = text2.ReadToEnd();
-                        text2.Dispose();
-                        flag = true;
+                        StreamReader hexReader = new StreamReader(filepath);
+                        _HexString = hexReader.ReadToEnd();
+                        hexReader.Dispose();
+                        loaded = true;
                         // Hex text needs two characters per byte, so an odd length fails the load;
                         // a trailing newline counts toward the length.
                         if (_HexString.Length % 2 == 1)
                         {
-                            flag = false;
+                            loaded = false;
                         }
                     }
                     catch (Exception)
                     {
-                        flag = false;
+                        loaded = false;
                     }
                     // On failure the text is emptied and the format reset, so a later call never
                     // sees half-loaded data.
-                    if (!flag)
+                    if (!loaded)
                     {
                         _HexString = string.Empty;
                         _format = enumGraphFileFormat.None;
                     }
-                    return flag;
+                    return loaded;
             }
 
-            return flag;
+            return loaded;
         }
 
         public Bitmap GetBitmap()

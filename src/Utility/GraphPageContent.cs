@@ -72,11 +72,9 @@ namespace Utility
             Bitmap bmp = new Bitmap(64, 64, PixelFormat.Format8bppIndexed);
             ColorPalette tempPalette = bmp.Palette;
             bmp.Dispose();
+            for (int i = 0; i < 256; i++)
             {
-                for (int i = 0; i < 256; i++)
-                {
-                    tempPalette.Entries[i] = ConvertByteToColor((byte)i);
-                }
+                tempPalette.Entries[i] = ConvertByteToColor((byte)i);
             }
             return tempPalette;
         }
@@ -199,7 +197,7 @@ namespace Utility
 
             try
             {
-                ((Bitmap)img).Save(path, ImageFormat.Bmp);
+                img.Save(path, ImageFormat.Bmp);
             }
             catch (Exception)
             {
@@ -278,7 +276,7 @@ namespace Utility
                 return false;
             }
 
-            Bitmap xBmpy = new Bitmap(ResolutionInfo.Width, ResolutionInfo.Height, PixelFormat.Format8bppIndexed);
+            Bitmap xBmpEmpty = new Bitmap(ResolutionInfo.Width, ResolutionInfo.Height, PixelFormat.Format8bppIndexed);
 
             // Only larger images are scaled, down to the page size without keeping the aspect
             // ratio; smaller ones keep their size and are read using the page width.
@@ -316,7 +314,7 @@ namespace Utility
                 pData = GetByteArrayFromImage(xBmpConvert, ImageFormat.Bmp);
                 // An empty 8bpp BMP of page size gives a one-byte-per-pixel buffer that the 1-bit
                 // data is expanded into.
-                pConvertData = GetByteArrayFromImage(xBmpy, ImageFormat.Bmp);
+                pConvertData = GetByteArrayFromImage(xBmpEmpty, ImageFormat.Bmp);
 
 
 
@@ -333,7 +331,7 @@ namespace Utility
             xBmpConvert.Dispose();
             xBmp.Dispose();
             img.Dispose();
-            xBmpy.Dispose();
+            xBmpEmpty.Dispose();
             xBmp = null;
             return true;
         }

@@ -47,7 +47,7 @@ namespace Utility
 
                 s.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // If creation fails, the path is cleared, so later calls return null, empty or
                 // false and never touch a half-set path.

@@ -16,11 +16,11 @@ namespace Utility
     {
         #region "RGB Position Structure"
 
-        private const byte ll = 0xc0;
+        private const byte High2Bits = 0xc0;
 
-        private const byte mm = 0x38;
+        private const byte Middle3Bits = 0x38;
 
-        private const byte ss = 0x07;
+        private const byte Low3Bits = 0x07;
         #endregion
 
         //Creates a cursor from an image. 
@@ -44,11 +44,11 @@ namespace Utility
         {
             byte ret = 0;
             if ((v & 4) != 0)    //高2位
-                ret |= ll;
+                ret |= High2Bits;
             if ((v & 2) != 0)    //中3位
-                ret |= mm;
+                ret |= Middle3Bits;
             if ((v & 1) != 0)    //低3位
-                ret |= ss;
+                ret |= Low3Bits;
             return ret;
         }
         /// <summary>
@@ -61,7 +61,7 @@ namespace Utility
             if ((v & 1) != 0)    //bit
                 ret |= 0x7f;
             if ((v & 2) != 0)    //bit2
-                ret |= ll;
+                ret |= High2Bits;
             return ret;
         }
 
@@ -79,7 +79,7 @@ namespace Utility
             cg >>= 5;
             cb = b;
             cb >>= 6;
-            return (byte)(((int)cr << 5) | ((int)cg << 2) | cb);
+            return (byte)((cr << 5) | (cg << 2) | cb);
         }
 
         public static Color ConvertByteToColor(byte r, byte g, byte b)
@@ -95,7 +95,7 @@ namespace Utility
         /// </summary>
         public static Color ConvertByteToColor(byte v)
         {
-            byte r = (byte)(((v & 0xe0) >> 5) * 255 / 7);
+            int r = ((v & 0xe0) >> 5) * 255 / 7;
             int g = ((v & 0x1c) >> 2) * 255 / 7;
             int b = Bit2ToByte((byte)(v & 0x03));
             return Color.FromArgb(r, g, b);
@@ -117,12 +117,12 @@ namespace Utility
         public static Bitmap ConverBitmapFormat(Bitmap xbmp, PixelFormat targetFormat)
         {
             // Works on a copy, so the caller's bitmap is not locked.
-            Bitmap bmp = new Bitmap((System.Drawing.Image)xbmp);
+            Bitmap bmp = new Bitmap(xbmp);
             // The copy stays locked and the new bitmap shares its memory through Scan0, so that
             // buffer must stay alive as long as the result is used.
             BitmapData data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, targetFormat);
-            Bitmap bitmap2 = new Bitmap(data.Width, data.Height, data.Stride, targetFormat, data.Scan0);
-            return bitmap2;
+            Bitmap converted = new Bitmap(data.Width, data.Height, data.Stride, targetFormat, data.Scan0);
+            return converted;
         }
 
         public static byte[] ConvertByteToBit(byte[] byteData, int offset, int ColWidth, int RowHeight)
@@ -193,8 +193,8 @@ namespace Utility
             // Unlike ConverBitmapFormat, this locks the caller's bitmap directly, and the result
             // shares that locked memory.
             BitmapData data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, targetFormat);
-            Bitmap bitmap2 = new Bitmap(data.Width, data.Height, data.Stride, targetFormat, data.Scan0);
-            return bitmap2;
+            Bitmap converted = new Bitmap(data.Width, data.Height, data.Stride, targetFormat, data.Scan0);
+            return converted;
         }
 
         public static Bitmap RotateImage(Image xbmp, RotateFlipType way = RotateFlipType.Rotate180FlipX)
@@ -325,11 +325,9 @@ namespace Utility
             // Blocks the calling thread for the total time; with the UI thread, the window stops
             // responding.
             int iMilliSec = ((iMin * 60) + iSec) * 1000;
-            {
-                Thread.Sleep(0);
-                if (iMilliSec > 0)
-                    evt.WaitOne(iMilliSec);
-            }
+            Thread.Sleep(0);
+            if (iMilliSec > 0)
+                evt.WaitOne(iMilliSec);
         }
         #region "CRC32 Support"
 
@@ -352,14 +350,14 @@ namespace Utility
         {
             uint crc32;
             // Reversed form of the standard CRC-32 polynomial.
-            uint CRC32_INIT = 0xEDB88320;
+            uint CRC32_POLYNOMIAL = 0xEDB88320;
             for (int i = 0; i < 256; i++)
             {
                 crc32 = (uint)i;
                 for (int j = 8; j > 0; j--)
                 {
                     if ((crc32 & 1) > 0)
-                        crc32 = (crc32 >> 1) ^ CRC32_INIT;
+                        crc32 = (crc32 >> 1) ^ CRC32_POLYNOMIAL;
                     else
                         crc32 = (crc32 >> 1);
                 }
@@ -427,21 +425,21 @@ namespace Utility
 
         public static void fXCHG(ref byte[] data, ref byte[] table, int offset = 0, int cnt = -1)
         {
-            int num;
+            int end;
             // Limit is an end index: -1 or a range past the end runs to the end of the array.
             if (cnt == -1)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else if (cnt + offset > data.Length)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else
             {
-                num = cnt + offset;
+                end = cnt + offset;
             }
-            for (int i= offset; i<num; i++)
+            for (int i= offset; i<end; i++)
             {
                 // Replaces every byte by its table entry, so the table needs 256 entries.
                 data[i]=table[data[i]];
@@ -450,20 +448,20 @@ namespace Utility
 
         public static void fXOR(ref byte[] data, int offset = 0, int cnt = -1, byte val = 0xff)
         {
-            int num;
+            int end;
             if (cnt == -1)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else if (cnt + offset > data.Length)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else
             {
-                num = cnt + offset;
+                end = cnt + offset;
             }
-            for (int i = offset; i < num; i++)
+            for (int i = offset; i < end; i++)
             {
                 data[i] ^= val;
             }
@@ -471,20 +469,20 @@ namespace Utility
 
         public static void fAND(ref byte[] data, int offset = 0, int cnt = -1, byte val = 0xff)
         {
-            int num;
+            int end;
             if (cnt == -1)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else if (cnt + offset > data.Length)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else
             {
-                num = cnt + offset;
+                end = cnt + offset;
             }
-            for (int i = offset; i < num; i++)
+            for (int i = offset; i < end; i++)
             {
                 data[i] &= val;
             }
@@ -492,20 +490,20 @@ namespace Utility
 
         public static void fOR(ref byte[] data, int offset = 0, int cnt = -1, byte val = 0x00)
         {
-            int num;
+            int end;
             if (cnt == -1)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else if (cnt + offset > data.Length)
             {
-                num = data.Length;
+                end = data.Length;
             }
             else
             {
-                num = cnt + offset;
+                end = cnt + offset;
             }
-            for (int i = offset; i < num; i++)
+            for (int i = offset; i < end; i++)
             {
                 data[i] |= val;
             }
@@ -579,18 +577,16 @@ namespace Utility
             for (int i= startIdx; i<data.Length; i++)
             {
                 count = count + 1;
+                strResult += "0x";
+                strResult += data[i].ToString("X02");
+                if (i < (data.Length - 1))
                 {
-                    strResult += "0x";
-                    strResult += data[i].ToString("X02");
-                    if ((i) < (data.Length - 1))
-                    {
-                        strResult += ",";
-                    }
-                    if (count >= 16)
-                    {
-                        count = 0;
-                        strResult += "\r\n";
-                    }
+                    strResult += ",";
+                }
+                if (count >= 16)
+                {
+                    count = 0;
+                    strResult += "\r\n";
                 }
             }
             strResult += " } ";
