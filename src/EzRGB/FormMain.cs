@@ -71,7 +71,7 @@ namespace EzRGB
         /// The colour byte used for painting dots. In monochrome mode it is reset to 255, and
         /// WndProc replaces it when message 0xF010 arrives from the colour selector.
         /// </summary>
-        byte iUsedColor = (byte)0xFF;
+        byte iUsedColor = 0xFF;
 
         string _lastWorkPath;
 
@@ -428,10 +428,6 @@ namespace EzRGB
                                 myPicture.Dispose();
                             }
                         }
-                        else
-                        {
-                            _ = "@ : The file is not exist ! [ " + tFilename + " ]";
-                        }
                         break;
                     case 'w':
                     case 'W':
@@ -439,7 +435,6 @@ namespace EzRGB
                         // The argument is in milliseconds and is parsed as Int16, so it must be a
                         // number from 0 to 32767. For example, "@W500" pauses half a second.
                         Thread.Sleep(Convert.ToInt16(tFilename));
-                        _ = "@ : Extra delay " + tFilename + "ms is Done";
                         break;
                 }
             }
@@ -448,18 +443,7 @@ namespace EzRGB
                 // Request for pure command 
                 if (uart.SendText(cmdTxt))
                 {
-                    if (CheckForResponse())
-                    {
-                        _ = "Done : " + cmdTxt;
-                    }
-                    else
-                    {
-                        _ = "No Response : " + cmdTxt;
-                    }
-                }
-                else
-                {
-                    _ = "Send Error : " + cmdTxt;
+                    CheckForResponse();
                 }
             }
             tryPicture1 = null;
@@ -712,7 +696,7 @@ namespace EzRGB
             cbBaudRate.SelectedIndex = 1;
 
             myTempFile.Open("WorkTemp");
-            this.Text = "Alritix EzRGB [ V" + exTools.GetAssemblyVersion("").ToString() + " ]";
+            this.Text = "Alritix EzRGB [ V" + exTools.GetAssemblyVersion("") + " ]";
 
             // Select a unused tag to clear all selection in TabPage.
             mainTabs.SelectedIndex = -1;
@@ -907,10 +891,10 @@ namespace EzRGB
                 }
 
                 // Enable current mode special operation
-                string tag1;
-                tag1 = btCurrentMode.Tag.ToString();
-                SendCommand(tag1);
-                if (tag1 == "clock")
+                string currentModeTag;
+                currentModeTag = btCurrentMode.Tag.ToString();
+                SendCommand(currentModeTag);
+                if (currentModeTag == "clock")
                 {
                     if (TimerSync == null)
                     {
@@ -923,7 +907,7 @@ namespace EzRGB
                     // The first time is sent immediately instead of one second later.
                     PostMessage(meHandler, 0xF001, 0, 0);
                 }
-                else if (tag1 == "number")
+                else if (currentModeTag == "number")
                 {
                     butAdc.Enabled = true;
                     butDec.Enabled = true;
@@ -1124,7 +1108,7 @@ namespace EzRGB
                 if (col < 0 || row < 0) return null;
                 if (col >= myPages[CurrentPageNo].ResolutionInfo.Width || row >= myPages[CurrentPageNo].ResolutionInfo.Height) return null;
             }
-            return new clsGridPosCR(col, row); ;
+            return new clsGridPosCR(col, row);
         }
 
         /// <summary>
@@ -1281,15 +1265,15 @@ namespace EzRGB
 
             for (int x = 0; x < listView_TextCommandList.Items.Count; x++)
             {
-                TextBox op1 = (TextBox)listView_TextCommandList.GetEmbeddedControl(1, x);
-                if (op1 != null)
+                TextBox txt = (TextBox)listView_TextCommandList.GetEmbeddedControl(1, x);
+                if (txt != null)
                 {
-                    listView_TextCommandList.RemoveEmbeddedControl(op1);
+                    listView_TextCommandList.RemoveEmbeddedControl(txt);
                 }
-                Button op2 = (Button)listView_TextCommandList.GetEmbeddedControl(2, x);
-                if (op2 != null)
+                Button sendBtn = (Button)listView_TextCommandList.GetEmbeddedControl(2, x);
+                if (sendBtn != null)
                 {
-                    listView_TextCommandList.RemoveEmbeddedControl(op2);
+                    listView_TextCommandList.RemoveEmbeddedControl(sendBtn);
                 }
             }
             listView_TextCommandList.Items.Clear();
@@ -1451,30 +1435,30 @@ namespace EzRGB
         {
             ClearContent();
 
-            string tx;
+            string cmdTxt;
             int RecordCount;
 
-            Utility.WinINI cch = new Utility.WinINI();
+            Utility.WinINI myCfgFile = new Utility.WinINI();
 
-            cch.Open(filename);
+            myCfgFile.Open(filename);
 
-            RecordCount = Convert.ToInt16(cch.GetKey("Status", "Counts", "*"));
+            RecordCount = Convert.ToInt16(myCfgFile.GetKey("Status", "Counts", "*"));
 
             this.SuspendLayout();
 
             for (int i = 0; i < RecordCount; i++)
             {
                 AddExtraLine();
-                tx = cch.GetKey("Commands", "cmd" + i.ToString(), "");
-                listView_TextCommandList.Items[i].SubItems[1].Text = tx;
+                cmdTxt = myCfgFile.GetKey("Commands", "cmd" + i.ToString(), "");
+                listView_TextCommandList.Items[i].SubItems[1].Text = cmdTxt;
                 // Embedded control column 1 is the row's TextBox. Its text is set too, because
                 // leaving the box copies its text back over the row.
-                listView_TextCommandList.GetEmbeddedControl(1, i).Text = tx;
-                listView_TextCommandList.Items[i].Checked = cch.GetBool("Checked", "cmd" + i.ToString(), false);
+                listView_TextCommandList.GetEmbeddedControl(1, i).Text = cmdTxt;
+                listView_TextCommandList.Items[i].Checked = myCfgFile.GetBool("Checked", "cmd" + i.ToString(), false);
             }
-            numericUpDown_BatchSendDelay.Value = cch.GetInt("Config", "Delay", 5);
+            numericUpDown_BatchSendDelay.Value = myCfgFile.GetInt("Config", "Delay", 5);
 
-            checkBox_LoopSend.Checked = cch.GetBool("Config", "Loop", false);
+            checkBox_LoopSend.Checked = myCfgFile.GetBool("Config", "Loop", false);
             this.ResumeLayout();
 
         }
@@ -1529,7 +1513,7 @@ namespace EzRGB
 
             pb_Color.Enabled = _SystemUsingColorMode;
             labelColor.Enabled = _SystemUsingColorMode;
-            pb_Color.BackColor = Utility.exTools.ConvertByteToColor(iUsedColor); ;
+            pb_Color.BackColor = Utility.exTools.ConvertByteToColor(iUsedColor);
             for(byte page=0; page<_TotalPages; page++)
             {
                 myPages[page].bIsColorData = cb_ColorSet.Checked;
@@ -1575,7 +1559,7 @@ namespace EzRGB
             }
             else
             {
-                if ((textBox_Text2Image.Text.Length > 0) && ((int)e.Button == 0))
+                if ((textBox_Text2Image.Text.Length > 0) && (e.Button == MouseButtons.None))
                 {
                     ptx = CalculatePosition(e.X, e.Y, false);
                     // The preview is offset 10 cells up and left of the pointer. MouseDown applies
@@ -1898,7 +1882,7 @@ namespace EzRGB
 
                 // update resolution and refresh screen
                 comboBox_Resolution.SelectedIndex = -1;
-                comboBox_Resolution.SelectedIndex = (int)myPages[CurrentPageNo].ResolutionMode;
+                comboBox_Resolution.SelectedIndex = myPages[CurrentPageNo].ResolutionMode;
                 cb_ColorSet.Checked = myPages[CurrentPageNo].bIsColorData;
                 _cmd = String.Format("ATfc=({0})", CurrentPageNo);
                 SendCommand(_cmd);
@@ -1934,14 +1918,13 @@ namespace EzRGB
             switch (m.Msg)
             {
                 case 0xF001:
-                    int h = DateTime.Now.Hour;
-                    string hh = h.ToString("D2");
-                    int m2 = DateTime.Now.Minute;
-                    string mm = m2.ToString("D2");
-                    // h is reused for the seconds. The string sent to the device is HHMMSS, for
-                    // example "090507" for 09:05:07.
-                    h = DateTime.Now.Second;
-                    sSend = hh + mm + h.ToString("D2");
+                    int hour = DateTime.Now.Hour;
+                    string hh = hour.ToString("D2");
+                    int minute = DateTime.Now.Minute;
+                    string mm = minute.ToString("D2");
+                    // The string sent to the device is HHMMSS, for example "090507" for 09:05:07.
+                    int second = DateTime.Now.Second;
+                    sSend = hh + mm + second.ToString("D2");
                     txtCurrentTime.Text = DateTime.Now.Hour.ToString("D2") + ":" + DateTime.Now.Minute.ToString("D2") + ":" + DateTime.Now.Second.ToString("D2");
                     txtCurrentTime.Update();
                     SendCommand(sSend);
