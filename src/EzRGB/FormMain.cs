@@ -1918,13 +1918,10 @@ namespace EzRGB
             switch (m.Msg)
             {
                 case 0xF001:
-                    int hour = DateTime.Now.Hour;
-                    string hh = hour.ToString("D2");
-                    int minute = DateTime.Now.Minute;
-                    string mm = minute.ToString("D2");
+                    string hh = DateTime.Now.Hour.ToString("D2");
+                    string mm = DateTime.Now.Minute.ToString("D2");
                     // The string sent to the device is HHMMSS, for example "090507" for 09:05:07.
-                    int second = DateTime.Now.Second;
-                    sSend = hh + mm + second.ToString("D2");
+                    sSend = hh + mm + DateTime.Now.Second.ToString("D2");
                     txtCurrentTime.Text = DateTime.Now.Hour.ToString("D2") + ":" + DateTime.Now.Minute.ToString("D2") + ":" + DateTime.Now.Second.ToString("D2");
                     txtCurrentTime.Update();
                     SendCommand(sSend);
